@@ -151,8 +151,8 @@ namespace WindowsFormsApplication1
                 int numsOfXy = numberOfMins;
 
                 // notEqual is true when both values match. A matching sample is replaced by the
-                // last live one and the count shrinks, so later points are compared against the
-                // compacted list. Neville interpolation needs distinct x values.
+                // last live one and the count shrinks; slot k is then compared again, since it now
+                // holds the moved sample. Neville interpolation needs distinct x values.
                 for (int j1 = 0; j1 < numsOfXy - 1; j1++)
                 {
                     for (int k = j1 + 1; k < numsOfXy; k++)
@@ -162,6 +162,7 @@ namespace WindowsFormsApplication1
                             x_val[k] = x_val[numsOfXy-1];
                             y_val[k] = y_val[numsOfXy - 1];
                             numsOfXy--;
+                            k--;
 
                         }
                     }
