@@ -30,14 +30,14 @@ namespace WindowsFormsApplication1
             form.Dispose();
         }
 
-        T control<T>(Form owner, string name) where T : Control
+        T control<T>(string name) where T : Control
         {
-            return (T)owner.Controls.Find(name, true).Single();
+            return (T)form.Controls.Find(name, true).Single();
         }
 
         void type(string name, string text)
         {
-            control<TextBox>(form, name).Text = text;
+            control<TextBox>(name).Text = text;
         }
 
         // Clicks the button and closes the message box it opens, if any: true when one opened.
@@ -55,7 +55,7 @@ namespace WindowsFormsApplication1
                     }
                 };
                 timer.Start();
-                control<Button>(form, name).PerformClick();
+                control<Button>(name).PerformClick();
             }
             return shown;
         }
@@ -79,8 +79,8 @@ namespace WindowsFormsApplication1
             }
             form.Show();
             Assert.Equal(new[] { "4", "-2", "15", "25", 2.5.ToString() },
-                new[] { "txtXOffset", "txtYOffset", "txtX0", "txtY0", "txtScale" }.Select(name => control<TextBox>(form, name).Text));
-            Assert.Equal(PublicVarClass.ports, control<Label>(form, "lblPort").Text);
+                new[] { "txtXOffset", "txtYOffset", "txtX0", "txtY0", "txtScale" }.Select(name => control<TextBox>(name).Text));
+            Assert.Equal(PublicVarClass.ports, control<Label>("lblPort").Text);
         }
 
         [Fact]
@@ -187,7 +187,7 @@ namespace WindowsFormsApplication1
                 type("txtA", "0");
                 Assert.False(clickShowsMessage("btnSend"), "LD_PRELOAD must load stubs/modemlines.so for a pty to open");
                 Assert.Equal("x=+050y=+070a=+000", received(master));
-                Assert.Equal("(50, 70)", control<Label>(form, "lblCorrected").Text);
+                Assert.Equal("(50, 70)", control<Label>("lblCorrected").Text);
                 type("txtX", "-5");
                 type("txtY", "20");
                 type("txtA", "15");
