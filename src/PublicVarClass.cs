@@ -175,6 +175,7 @@ namespace WindowsFormsApplication1
 
 
                 }
+                rkApp.Close();
 
 
             }
@@ -191,7 +192,7 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Assumes loadSetting already created the key. If the key is absent, OpenSubKey returns
-        /// null and the error is swallowed silently.
+        /// null and a message says that the settings were not saved.
         /// </summary>
         public static void savesettings()
         {
@@ -207,10 +208,12 @@ namespace WindowsFormsApplication1
 
                 rkApp.SetValue("port", PublicVarClass.ports.ToString());
                 rkApp.SetValue("scale", scale.ToString());
+                rkApp.Close();
 
             }
             catch
             {
+                MessageBox.Show("Cannot save settings.");
 
 
             }
@@ -224,6 +227,7 @@ namespace WindowsFormsApplication1
             {
                 RegistryKey rkApp = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Wow6432Node\Calrivel", true);
                 rkApp.SetValue("data", PublicVarClass.pass);
+                rkApp.Close();
 
             }
             catch
@@ -299,31 +303,33 @@ namespace WindowsFormsApplication1
 
 
         /// <summary>
-        /// Opens a fresh port at 115200 8N1 for each command and closes it afterwards. An empty or
-        /// absent port name makes Open throw, which shows the message.
+        /// Opens a fresh port at 115200 8N1 for each command and closes it afterwards, also when the
+        /// write fails. An empty or absent port name makes Open throw, which shows the message.
         /// </summary>
         public static void send()
         {
 
             try
             {
-                SerialPort sp = new SerialPort(ports, 115200, Parity.None, 8, StopBits.One);
-                if (!sp.IsOpen)
+                using (SerialPort sp = new SerialPort(ports, 115200, Parity.None, 8, StopBits.One))
                 {
+                    if (!sp.IsOpen)
+                    {
 
-                    sp.Open();
-                    String st = convertToSTring(x,y,a);
-                    byte[] req = System.Text.Encoding.ASCII.GetBytes(st);
-                    sp.Write(req, 0, req.Length);
+                        sp.Open();
+                        String st = convertToSTring(x,y,a);
+                        byte[] req = System.Text.Encoding.ASCII.GetBytes(st);
+                        sp.Write(req, 0, req.Length);
+                    }
+
+
+
+                     if (sp.IsOpen)
+                     {
+
+                        sp.Close();
+                     }
                 }
-
-
-
-                 if (sp.IsOpen)
-                 {
-
-                    sp.Close();
-                 }
 
             }
             catch

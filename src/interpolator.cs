@@ -150,14 +150,14 @@ namespace WindowsFormsApplication1
                 }
                 int numsOfXy = numberOfMins;
 
-                // notEqual is true when both values match. A matching sample is replaced by the
-                // last live one and the count shrinks; slot k is then compared again, since it now
-                // holds the moved sample. Neville interpolation needs distinct x values.
+                // A sample whose x value repeats that of an earlier one is replaced by the last live
+                // one and the count shrinks; slot k is then compared again, since it now holds the
+                // moved sample. Neville interpolation needs distinct x values.
                 for (int j1 = 0; j1 < numsOfXy - 1; j1++)
                 {
                     for (int k = j1 + 1; k < numsOfXy; k++)
                     {
-                        if(notEqual( x_val[j1], y_val[j1], x_val[k], y_val[k]))
+                        if(x_val[j1] == x_val[k])
                         {
                             x_val[k] = x_val[numsOfXy-1];
                             y_val[k] = y_val[numsOfXy - 1];

@@ -24,13 +24,15 @@ namespace WindowsFormsApplication1
             Assert.Equal(new[] { 300, 70 }, mapped("", 300, 70));
         }
 
-        // Measured X = round(1.05 X + 2), Y = round(0.98 Y - 1), offset (5, -3): inside the
-        // measured range an axis is interpolated, outside it gets the offset instead.
+        // Measured X = round(1.05 X + 2), stopping at 222, Y = round(0.98 Y - 1), offset (5, -3):
+        // inside the measured range an axis is interpolated, outside it gets the offset instead.
+        // At the stop, nearest rows share a measured X but not a commanded one.
         [Fact]
         public void DistortedTablesInterpolateInsideAndOffsetOutside()
         {
             Assert.Equal(new[] { 53, 70 }, mapped("distorted", 58, 68));
             Assert.Equal(new[] { 5, 1 }, mapped("distorted", 0, 0));
+            Assert.Equal(new[] { 218, 100 }, mapped("distorted", 221, 97));
         }
     }
 }
