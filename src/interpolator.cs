@@ -52,16 +52,16 @@ namespace WindowsFormsApplication1
             int[] offSetValues = createDataTable(fileOffsetPath);
             int offsetdesiredX = offSetValues[0];
             int offsetdesiredY = offSetValues[1];
-            // These start at the int extremes and are updated by the negated comparisons below, so
-            // the bounds end as whatever those comparisons leave.
-            int minRealX = int.MinValue;
-            int maxRealX = int.MaxValue;
+            // Each maximum starts at int.MinValue and each minimum at int.MaxValue, so the first
+            // row sets both.
+            int maxRealX = int.MinValue;
+            int minRealX = int.MaxValue;
 
-            int minRealY = int.MinValue;
-            int maxRealY = int.MaxValue;
+            int maxRealY = int.MinValue;
+            int minRealY = int.MaxValue;
 
-            bool samplePointX = false;
-            bool samplePointY = false;
+            bool insideTableX = false;
+            bool insideTableY = false;
 
 
 
@@ -76,28 +76,26 @@ namespace WindowsFormsApplication1
                 {
                     absoluteIntegers[j][k] = arrayDataTable[i + k];
                     dataTable[j][k] = arrayDataTable[i + k + numberofColumnSubsections];
-                    // The test is equivalent to k == 0, so only the X column feeds the X bounds.
-                    if (!(k != 0))
+                    if (k == 0)
                     {
-                        if (!(dataTable[j][k] <= minRealX))
-                        {
-                            minRealX = dataTable[j][k];
-                        }
-                        if (!(dataTable[j][k] >= maxRealX))
+                        if (dataTable[j][k] > maxRealX)
                         {
                             maxRealX = dataTable[j][k];
                         }
-                    }
-                    // The test is equivalent to k == 1, so only the Y column feeds the Y bounds.
-                    if (!(k != 1))
-                    {
-                        if (!(dataTable[j][k] <= minRealY))
+                        if (dataTable[j][k] < minRealX)
                         {
-                            minRealY = dataTable[j][k];
+                            minRealX = dataTable[j][k];
                         }
-                        if (!(dataTable[j][k] >= maxRealY))
+                    }
+                    if (k == 1)
+                    {
+                        if (dataTable[j][k] > maxRealY)
                         {
                             maxRealY = dataTable[j][k];
+                        }
+                        if (dataTable[j][k] < minRealY)
+                        {
+                            minRealY = dataTable[j][k];
                         }
 
 
@@ -121,14 +119,14 @@ namespace WindowsFormsApplication1
             int[] desiredPoint = { desiredX, desiredY };
     
 
-            if (desiredPoint[0] < minRealX && desiredPoint[0] > maxRealX)
+            if (desiredPoint[0] < maxRealX && desiredPoint[0] > minRealX)
             {
-                samplePointX = true;
+                insideTableX = true;
 
             }
-            if (desiredPoint[1] < minRealY && desiredPoint[1] > maxRealY)
+            if (desiredPoint[1] < maxRealY && desiredPoint[1] > minRealY)
             {
-                samplePointY = true;
+                insideTableY = true;
 
             }
 
@@ -180,9 +178,9 @@ namespace WindowsFormsApplication1
 
 
 
-                // Interpolation runs per axis only when that axis's flag is set. Otherwise the
-                // axis keeps the raw value and gets the offset below.
-                if ((i == 0 && samplePointX) || i == 1 && samplePointY)
+                // Interpolation runs per axis only when the point lies inside that axis's measured
+                // range. Otherwise the axis keeps the raw value and gets the offset below.
+                if ((i == 0 && insideTableX) || i == 1 && insideTableY)
                 {
                     var interpolator = MathNet.Numerics.Interpolation.NevillePolynomialInterpolation.Interpolate(xValues, yValues);
 
@@ -196,9 +194,9 @@ namespace WindowsFormsApplication1
 
             // The offset comes from the first two cells of the offset spreadsheet, and it applies
             // only to axes that were not interpolated.
-            desiredPoint[0] = !samplePointX ? desiredPoint[0] + offsetdesiredX : desiredPoint[0];
+            desiredPoint[0] = !insideTableX ? desiredPoint[0] + offsetdesiredX : desiredPoint[0];
 
-            desiredPoint[1] = !samplePointY ? desiredPoint[1] + offsetdesiredY : desiredPoint[1];
+            desiredPoint[1] = !insideTableY ? desiredPoint[1] + offsetdesiredY : desiredPoint[1];
 
 
             Pair pair = new Pair(desiredPoint[0], desiredPoint[1]);
