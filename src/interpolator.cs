@@ -382,9 +382,8 @@ namespace WindowsFormsApplication1
                 int in1 = 0;
                 for (int i = 0; i < distances.Length; i++)
                 {
-                    // The !notEqual test excludes rows whose desired point equals the nearest
-                    // row's desired point.
-                    if (distances[i] < min && distances[i] > minValue && !notEqual(pairx.y, pairy.y,desired[i][0],desired[i][1]))
+                    // Rows whose desired point equals the nearest row's desired point are skipped.
+                    if (distances[i] < min && distances[i] > minValue && !samePoint(pairx.y, pairy.y,desired[i][0],desired[i][1]))
                     {
                         min = distances[i];
                         in1 = i;
@@ -403,11 +402,11 @@ namespace WindowsFormsApplication1
         /// <summary>
         /// Returns true only when both coordinate pairs are exactly equal.
         /// </summary>
-        public static bool notEqual(double x1, double y1, double x2, double y2)
+        public static bool samePoint(double x1, double y1, double x2, double y2)
         {
-            if (!(x1 == x2))
+            if (x1 != x2)
                 return false;
-            if (!(y1 == y2))
+            if (y1 != y2)
                 return false;
             return true;
         }
