@@ -152,7 +152,7 @@ namespace WindowsFormsApplication1
                 }
                 if (pass == null)
                 {
-                    rkApp.SetValue("data", PublicVarClass.pass.ToString());
+                    rkApp.SetValue("data", PublicVarClass.pass);
 
                 }
                 else
@@ -206,7 +206,7 @@ namespace WindowsFormsApplication1
 
                 rkApp.SetValue("yO", y0.ToString());
 
-                rkApp.SetValue("port", PublicVarClass.ports.ToString());
+                rkApp.SetValue("port", PublicVarClass.ports);
                 rkApp.SetValue("scale", scale.ToString());
                 rkApp.Close();
 

@@ -114,9 +114,7 @@ namespace WindowsFormsApplication1
 
 
 
-            int desiredX =  x;
-            int desiredY =  y;
-            int[] desiredPoint = { desiredX, desiredY };
+            int[] desiredPoint = { x, y };
     
 
             if (desiredPoint[0] < maxRealX && desiredPoint[0] > minRealX)
@@ -133,7 +131,7 @@ namespace WindowsFormsApplication1
 
             // res[0] holds the X pairs and res[1] the Y pairs. Each pair is (real, desired) for
             // one of the numberOfMins nearest rows.
-            Pair[][] res = findNearestPoints(desiredX, desiredY, dataTable, absoluteIntegers);
+            Pair[][] res = findNearestPoints(x, y, dataTable, absoluteIntegers);
 
             for (int i=0; i<res.Length; i++)
             {
@@ -242,7 +240,7 @@ namespace WindowsFormsApplication1
             }
             findMins(distances, coordinatesOfNearPoints, desired, real);
 
-            return (coordinatesOfNearPoints);
+            return coordinatesOfNearPoints;
         }
 
 
@@ -256,8 +254,7 @@ namespace WindowsFormsApplication1
         public static int[] createDataTable(String filePath)
         {
             int index = 0;
-            List<DataTable> response = new List<DataTable>();
-            response = ImportExcel(filePath);
+            List<DataTable> response = ImportExcel(filePath);
             int[] arrayDataTable = new int[numberOfcolumns * numberOfRows * numberofColumnSubsections];
 
             // Add rows for all table 
