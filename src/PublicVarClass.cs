@@ -245,7 +245,7 @@ namespace WindowsFormsApplication1
         /// Each value gets a sign and at least three digits. For example, (5, -12, 0) gives
         /// "x=+005y=-012a=+000". Values of 1000 or more widen the field.
         /// </summary>
-        private static String convertToSTring( int x, int y, int a)
+        private static String convertToString( int x, int y, int a)
         {
 
             String request = "";
@@ -317,7 +317,7 @@ namespace WindowsFormsApplication1
                     {
 
                         sp.Open();
-                        String st = convertToSTring(x,y,a);
+                        String st = convertToString(x,y,a);
                         byte[] req = System.Text.Encoding.ASCII.GetBytes(st);
                         sp.Write(req, 0, req.Length);
                     }
